@@ -1,0 +1,13 @@
+using InteractionSystem.Actions;
+using UnityEngine;
+
+public class SocialPost : Action
+{
+	void Start()
+	{
+	}
+
+	protected override void DoActionImpl (GameObject go)
+	{
+	}
+}
