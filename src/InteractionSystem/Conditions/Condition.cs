@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace InteractionSystem.Conditions
+{
+	/// <summary>
+	/// The component type of a trigger's conditions.
+	/// </summary>
+	public class Condition : MonoBehaviour
+	{
+	}
+}
