@@ -99,8 +99,9 @@ public static class Program
 
 		GameObject manager = Child("GameManager", null);
 		manager.AddComponent<AudioSource>();
-		manager.AddComponent<FlappyBirdGameManager>().ScoreLabel = Child("Score", manager).AddComponent<UILabel>();
-		GameObject.Find("Score").AddComponent<Animation>();
+		FlappyBirdGameManager gameManager = manager.AddComponent<FlappyBirdGameManager>();
+		gameManager.ScoreLabel = Child("Score", manager).AddComponent<UILabel>();
+		gameManager.ScoreLabel.gameObject.AddComponent<Animation>();
 
 		screens = Child("Screens", null).AddComponent<ScrollingScreen>();
 		screens.StateMachine = stateMachine;
@@ -178,8 +179,6 @@ public static class Program
 
 	private static string ShieldStatus ()
 	{
-		Transform gun = GameObject.Find("Gun").transform;
-		return "bullets:" + string.Concat(Enumerable.Range(0, gun.childCount).Select(i => gun.GetChild(i).GetComponent<Bullet>())
-			.Select(b => " " + b.transform.position + " distance " + b.CurrentDistanceToPlayer.ToString("0.00") + ";"));
+		return "bullets:" + string.Concat(GameObject.Find("Gun").GetComponentsInChildren<Bullet>().Select(b => " " + b.transform.position + " distance " + b.CurrentDistanceToPlayer.ToString("0.00") + ";"));
 	}
 }

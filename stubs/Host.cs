@@ -24,12 +24,12 @@ namespace UnityEngine
 			foreach (MonoBehaviour behaviour in behaviours.Where(b => !b.awoken && b.gameObject.activeInHierarchy))
 			{
 				behaviour.awoken = true;
-				Call(behaviour, "Awake", new object[0]);
+				Call(behaviour, "Awake");
 			}
 			foreach (MonoBehaviour behaviour in behaviours.Where(b => !b.started && Live(b)))
 			{
 				behaviour.started = true;
-				Call(behaviour, "Start", new object[0]);
+				Call(behaviour, "Start");
 			}
 			CallStarted(behaviours, "FixedUpdate");
 			foreach (Rigidbody body in Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<Rigidbody>()).ToArray())
@@ -72,7 +72,7 @@ namespace UnityEngine
 		{
 			foreach (MonoBehaviour behaviour in behaviours.Where(b => b.started && Live(b)))
 			{
-				Call(behaviour, methodName, new object[0]);
+				Call(behaviour, methodName);
 			}
 		}
 
@@ -80,7 +80,7 @@ namespace UnityEngine
 		/// Calls the method on the behaviour, private methods of base classes included; missing
 		/// arguments take their defaults.
 		/// </summary>
-		internal static bool Call(MonoBehaviour target, string methodName, object[] args)
+		internal static bool Call(MonoBehaviour target, string methodName, params object[] args)
 		{
 			for (Type type = target.GetType(); type != null; type = type.BaseType)
 			{

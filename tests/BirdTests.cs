@@ -23,7 +23,7 @@ public class BirdTests : SceneTest
 		BirdScene();
 		Send("Controller", "OnPress", false);
 		Send("Controller", "OnTriggerExit", Get<Collider>("Bird"));
-		Send("Controller", "OnTriggerEnter", Get<Collider>("Grass"));
+		Hit("Controller", "Grass");
 		Send("Controller", "OnPress", true);
 		Assert.False(Get<Rigidbody>("Bird").useGravity);
 		Assert.Equal("MainMenu", State);
